@@ -903,7 +903,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 			{
 				if (!IsItemVisible("SolutionExplorer"))
 				{
-					DockItem properties = new DockItem()
+					DockItem solutionExplorer = new DockItem()
 					{
 						Name = "solutionExplorer",
 						Header = "Solution Explorer",
@@ -912,7 +912,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 						Content = GetContent("Solution Explorer")
 					};
 					DockWindow dockWindow = new DockWindow();
-					dockWindow.Items.Add(properties);
+					dockWindow.Items.Add(solutionExplorer);
 
 					this.dockControl.Items.Add(dockWindow);
 				}
@@ -921,7 +921,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 			{
 				if (!IsItemVisible("Toolbox"))
 				{
-					DockItem properties = new DockItem()
+					DockItem toolbox = new DockItem()
 					{
 						Name = "toolbox",
 						Header = "Toolbox",
@@ -930,7 +930,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 						Content = GetContent("Toolbox")
 					};
 					DockWindow dockWindow = new DockWindow();
-					dockWindow.Items.Add(properties);
+					dockWindow.Items.Add(toolbox);
 
 					this.dockControl.Items.Add(dockWindow);
 				}
@@ -939,7 +939,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 			{
 				if (!IsItemVisible("PendingCheckins"))
 				{
-					DockItem properties = new DockItem()
+					DockItem pendingCheckins = new DockItem()
 					{
 						Name = "pendingCheckins",
 						Header = "Pending Checkins",
@@ -948,7 +948,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 						Content = GetContent("Pending Checkins")
 					};
 					DockWindow dockWindow = new DockWindow();
-					dockWindow.Items.Add(properties);
+					dockWindow.Items.Add(pendingCheckins);
 
 					this.dockControl.Items.Add(dockWindow);
 				}
@@ -957,7 +957,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 			{
 				if (!IsItemVisible("ErrorList"))
 				{
-					DockItem properties = new DockItem()
+					DockItem errorList = new DockItem()
 					{
 						Name = "errorList",
 						Header = "Error List",
@@ -966,7 +966,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 						Content = GetContent("Error List")
 					};
 					DockWindow dockWindow = new DockWindow();
-					dockWindow.Items.Add(properties);
+					dockWindow.Items.Add(errorList);
 
 					this.dockControl.Items.Add(dockWindow);
 				}
@@ -975,7 +975,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 			{
 				if (!IsItemVisible("FindSymbolResults"))
 				{
-					DockItem properties = new DockItem()
+					DockItem findSymbolResults = new DockItem()
 					{
 						Name = "findSymbolResults",
 						Header = "Find Symbol Results",
@@ -984,7 +984,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 						Content = GetContent("Find Symbol Results")
 					};
 					DockWindow dockWindow = new DockWindow();
-					dockWindow.Items.Add(properties);
+					dockWindow.Items.Add(findSymbolResults);
 
 					this.dockControl.Items.Add(dockWindow);
 				}
