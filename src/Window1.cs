@@ -185,17 +185,17 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 
 		#region AddTreeViewItem
 
-		private void AddTreeViewItem(ItemsControl itemsControl, string header, string isExpandable)
+		private void AddTreeViewItem(ItemsControl itemsControl, string header, string iconType)
 		{
-			AddTreeViewItem(itemsControl, header, isExpandable, false);
+			AddTreeViewItem(itemsControl, header, iconType, false);
 		}
 
 		/// <summary>
 		/// Builds a tree node whose header is a horizontal StackPanel of an optional checkbox, an
-		/// icon and a text. The isExpandable string is stored in Tag and read back by
+		/// icon and a text. The iconType string is stored in Tag and read back by
 		/// SetTreeViewItemIcon. With "noIcon", the text goes first instead of last.
 		/// </summary>
-		private void AddTreeViewItem(ItemsControl itemsControl, string header, string isExpandable, bool withCheckBox)
+		private void AddTreeViewItem(ItemsControl itemsControl, string header, string iconType, bool withCheckBox)
 		{
 			StackPanel stackPanel = new StackPanel();
 			stackPanel.Orientation = Orientation.Horizontal;
@@ -224,7 +224,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 			stackPanel.Children.Add(iconBorder);
 
 			// header
-			if (isExpandable == "noIcon")
+			if (iconType == "noIcon")
 			{
 				TextBlock text = new TextBlock();
 				text.Text = header;
@@ -243,7 +243,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 
 			// node
 			TreeViewItem item = new TreeViewItem();
-			item.Tag = isExpandable;
+			item.Tag = iconType;
 			item.Expanded += new RoutedEventHandler((s, e) => { SetTreeViewItemIcon(s); });
 			item.Collapsed += new RoutedEventHandler((s, e) => { SetTreeViewItemIcon(s); });
 			// Marking the request handled stops the tree from scrolling when an item is selected
