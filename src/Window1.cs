@@ -438,7 +438,7 @@ namespace MindFusion.UI.Wpf.Samples.CS.DockControl
 						AddTreeViewItem(item, "System", null);
 						AddTreeViewItem(item, "System.Core", null);
 						AddTreeViewItem(item, "System.Data", null);
-						AddTreeViewItem(item, "System.Data.SetExtensions", null);
+						AddTreeViewItem(item, "System.Data.DataSetExtensions", null);
 						AddTreeViewItem(item, "System.Xml", null);
 						AddTreeViewItem(item, "System.Xml.Linq", null);
 						AddTreeViewItem(item, "WindowsBase", null);
